@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: vectors, colours, time, randomness, the log and the input that the host presses.
+// Stand-in for the Unity engine: vectors, colours, randomness, the log and the input that the host presses.
 using System;
 using System.Collections.Generic;
 
