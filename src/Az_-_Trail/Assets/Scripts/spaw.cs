@@ -71,15 +71,15 @@ public class spaw : MonoBehaviour
         
     }
 
-    private void instantiate(float range_n, float rage_pos, int item)
+    private void instantiate(float range_n, float range_pos, int item)
     {
         if(item == 2)
         {   
             y = 2.5f;
-            Instantiate(objectSpaw, new Vector3(transform.position.x, 2.5f, 2), Quaternion.identity);
+            Instantiate(objectSpaw, new Vector3(transform.position.x, y, 2), Quaternion.identity);
         }else
         {
-            y = Random.Range(range_n, rage_pos);
+            y = Random.Range(range_n, range_pos);
             if(item == 3)
             {
                 Instantiate(objectSpaw, new Vector3(transform.position.x, y, 1), Quaternion.identity);
