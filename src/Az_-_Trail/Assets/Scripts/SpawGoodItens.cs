@@ -15,13 +15,13 @@ public class SpawGoodItens : MonoBehaviour
     public float spawnTime;    
 
     int fase;
-    int aux;
+    int lastFase;
 
     float curSpawnTime;
     // Start is called before the first frame update
     void Start()
     {
-        aux = 1;
+        lastFase = 1;
         curSpawnTime = spawnTime;
         GameManager = GameObject.Find("_GameManager");
         

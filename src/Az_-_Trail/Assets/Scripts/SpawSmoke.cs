@@ -13,7 +13,7 @@ public class SpawSmoke : MonoBehaviour
     float spawnTime;
     float curSpawnTime;
     int fase;
-    int aux;
+    int lastFase;
 
 
     Animator anim;
@@ -25,7 +25,7 @@ public class SpawSmoke : MonoBehaviour
         GameManager = GameObject.Find("_GameManager");
         Player = GameObject.Find("character");
         
-        aux = 1;
+        lastFase = 1;
         anim = Player.GetComponent<Animator>();
         
     }
@@ -37,7 +37,7 @@ public class SpawSmoke : MonoBehaviour
         curSpawnTime -= 1 * Time.deltaTime;
         fase = GameManager.GetComponent<GameManager>().getFase();
         
-        if(fase > aux)
+        if(fase > lastFase)
         {
             //fase 2
             if(fase == 2)
@@ -53,7 +53,7 @@ public class SpawSmoke : MonoBehaviour
                 anim.SetBool("boyWalk",true);
                 anim.SetBool("oldWalk",false);
 
-                aux++;
+                lastFase++;
             }
             //fase 3
             if(fase == 3)
@@ -69,7 +69,7 @@ public class SpawSmoke : MonoBehaviour
                 anim.SetBool("boyWalk",false);
                 anim.SetBool("oldWalk",false);
 
-                aux++;
+                lastFase++;
             }
             if(fase == 4)
             {
@@ -84,7 +84,7 @@ public class SpawSmoke : MonoBehaviour
                 anim.SetBool("boyWalk",false);
                 anim.SetBool("oldWalk",true);
 
-                aux++;
+                lastFase++;
 
             }
         }
