@@ -35,7 +35,7 @@ public static class Scene0
         goodItens.Itensfase3 = Prefabs("GI", "Carro", "Casa", "Festa", "Dim", "Sexo", "Trampo");
         goodItens.spawnTime = 2;
         GameObject[] badItens = Prefabs("BI", "Cigarro", "Cerveja", "Briga");
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < badItens.Length; i++)
         {
             spaw spawner = Spawner<spaw>(character);
             spawner.itenSpaw = i + 1;
@@ -56,7 +56,7 @@ public static class Scene0
         spawSmoke.positionSmoke = Hang(new GameObject("PositionSmoke"), character, 0, 0);
 
         GameObject[] firstItens = Prefabs("GI", "Chupeta", "Mamadeira", "Chocalho");
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < firstItens.Length; i++)
         {
             Object.Instantiate(firstItens[i], new Vector3(4 + 2 * i, 0.4f, 2), Quaternion.identity);
         }
